@@ -1,0 +1,74 @@
+namespace UctoDSWin
+{
+    #region Constants
+
+    /// <summary>
+    /// Globalni konstanty
+    /// </summary>
+    public static class Constants
+    {
+        /// <summary>
+        /// Test environment.
+        /// </summary>
+        public static bool TestEnvironment = false;
+
+        /// <summary>
+        /// Sets the destination url.
+        /// </summary>
+        public static void SetDestURI()
+        {
+            // Must run before the URI fields below are read from elsewhere; the computed login and
+            // logout URLs are built once when the class is initialised and do not see the value
+            // set here.
+            if(TestEnvironment) { DestURI = @"https://www.czebox.cz"; }
+            else { DestURI = @"https://www.mojedatovaschranka.cz"; }
+        }
+
+        /// <summary>
+        /// nazev aplikace
+        /// </summary>
+        public static string AppName = @"UctoDS";
+
+        /// <summary>
+        /// URL adresa portalu ISDS
+        /// </summary>
+        public static string DestURI = @"";
+
+        /// <summary>
+        /// URL adresa pro prihlaseni do ISDS
+        /// </summary>
+        public static string LoginUriBase = DestURI + @"/as/processLogin?type=mep-ws&applicationName=" + AppName + @"&uri=";
+
+        /// <summary>
+        /// URL adresa sufixu pro prihlaseni do ISDS
+        /// </summary>
+        public static string LoginUriSuff = @"/as/processLogin?type=mep-ws&applicationName=" + AppName + @"&uri=";
+
+        /// <summary>
+        /// URL adresa pro odhlaseni z ISDS
+        /// </summary>
+        public static string LogoutUriBase = DestURI + @"/as/processLogout?uri=";
+
+        /// <summary>
+        /// URL adresa sufixu pro odhlaseni z ISDS
+        /// </summary>
+        public static string LogoutUriSuff = @"/as/processLogout?uri=";
+
+        /// <summary>
+        /// URL adresa sluzby pro dotazy s datami o uzivateli, zarizeni a autentizacnim certifikatu
+        /// </summary>
+        public static string InfoServisUriSuffix = @"/apps/DS/dx";
+
+        /// <summary>
+        /// URL adresa sluzby pro provádění akcí s datovou schránkou
+        /// </summary>
+        public static string OperationServiceUriSuffix = @"/apps/DS/dz";
+
+        /// <summary>
+        /// URL adresa sluzby pro vyhledávání datových schránek podle zadaných kritérií
+        /// </summary>
+        public static string SearchServiceUriSuffix = @"/apps/DS/DsManage";
+    }
+
+    #endregion
+}

@@ -1,0 +1,21 @@
+namespace UctoDSWin {
+    /// <summary>
+    /// Holds a library name with its current and required versions, all as strings.
+    /// </summary>
+    public class RequiredLibrary {
+        public string CurrenVersion {
+            get;
+            set;
+        }
+
+        public string RequiredVersion {
+            get;
+            set;
+        }
+
+        public string LibName {
+            get;
+            set;
+        }
+    }
+}
