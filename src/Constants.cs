@@ -1,3 +1,5 @@
+using System.Configuration;
+
 namespace UctoDSWin
 {
     #region Constants
@@ -22,6 +24,10 @@ namespace UctoDSWin
             // set here.
             if(TestEnvironment) { DestURI = @"https://www.czebox.cz"; }
             else { DestURI = @"https://www.mojedatovaschranka.cz"; }
+
+            // klic isdsUri v UctoDS.xml, je-li zadan, nahradi adresu portalu
+            string isdsUri = ConfigurationManager.AppSettings["isdsUri"];
+            if (!string.IsNullOrEmpty(isdsUri)) { DestURI = isdsUri; }
         }
 
         /// <summary>

@@ -10,7 +10,16 @@ namespace UctoDSWin
 
         private Settings setup;
 
-        public string MessageStatus;
+        private string _messageStatus;
+
+        /// <summary>
+        /// Each status set raises ZmenaStavu, so the window shows every line in order.
+        /// </summary>
+        public string MessageStatus
+        {
+            get { return _messageStatus; }
+            set { _messageStatus = value; ZmenStav(value); }
+        }
 
         private void Exit()
         {

@@ -10,7 +10,7 @@ namespace UctoDSWin {
     /// Client for the data-box SOAP service. ObtainAuthCookie stores its login cookie in the
     /// inherited CookieContainer, so later SOAP calls send it.
     /// </summary>
-    public class ISDSService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    public partial class ISDSService : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
         public void ObtainAuthCookie(string authStr, string url, PortalType portalType)
         {
@@ -38,12 +38,12 @@ namespace UctoDSWin {
 
                     if (portalType == PortalType.Test)
                     {
-                        pollUrl = "https://www.czebox.cz/as/mepWsStateUpdate";
+                        pollUrl = Constants.DestURI + "/as/mepWsStateUpdate";
                     }
 
                     if (portalType == PortalType.Prod)
                     {
-                        pollUrl = "https://www.mojedatovaschranka.cz/as/mepWsStateUpdate";
+                        pollUrl = Constants.DestURI + "/as/mepWsStateUpdate";
                     }
 
                     // Any PortalType other than Test or Prod leaves pollUrl empty, and new Uri
@@ -120,7 +120,7 @@ namespace UctoDSWin {
         /// A new Settings is built on each call, so the login is read again from the config file.
         /// CredentialCache matches requests by this URI prefix with Basic auth.
         /// </summary>
-        private CredentialCache GetCredential(string urlAddress)
+        internal CredentialCache GetCredential(string urlAddress)
         {
             var settings = new Settings();
             CredentialCache credentials = new CredentialCache();

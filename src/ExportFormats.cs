@@ -1,0 +1,11 @@
+namespace UctoDSWin
+{
+    /// <summary>
+    /// Formaty vystupniho souboru dodejky
+    /// </summary>
+    public enum ExportFormats
+    {
+        csv,
+        xml
+    }
+}

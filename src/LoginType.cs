@@ -1,0 +1,10 @@
+namespace UctoDSWin
+{
+    /// <summary>
+    /// Zpusob prihlaseni do datove schranky
+    /// </summary>
+    public enum LoginType
+    {
+        Password
+    }
+}
