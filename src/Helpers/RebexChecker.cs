@@ -59,11 +59,12 @@ namespace UctoDSWin.Helpers
 
             foreach (RequiredLibrary library in _requiredLibrariesList)
             {
-                // A missing file throws at once instead of being added to the list, so only the
-                // first missing file is reported.
+                // A missing file ends the check at once instead of being added to the list, so only
+                // the first missing file is reported.
                 if (!LibraryExists(string.Format("{0}\\{1}", Application.StartupPath, library.LibName)))
                 {
-                    throw new ArgumentException(string.Format("Nebyla nalezena požadovaná knihovna {0}.\r\nKontaktuje technickou podporu.", library.LibName));
+                    Message = string.Format("Nebyla nalezena požadovaná knihovna {0}.\r\nKontaktuje technickou podporu.", library.LibName);
+                    return false;
                 }
 
                 // LoadFrom loads each assembly into the process, and it stays loaded after the
