@@ -4,6 +4,7 @@ using UctoDSWin.Logging;
 using UctoDSWin.Helpers;
 using System.IO;
 using System.Net;
+using System.Runtime.CompilerServices;
 
 namespace UctoDSWin {
     static class Program {
@@ -74,24 +75,7 @@ namespace UctoDSWin {
                             return;
                         }
 
-                        var reb = new Rebex.Net.HttpRequestCreator();
-                        // enable only TLS 1.2
-                        reb.Settings.SslAllowedVersions = Rebex.Net.TlsVersion.TLS12;
-
-                        if (Configuration.UseRebexVerboseLog)
-                        {
-                            reb.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Debug);
-                        }
-                        else
-                        {
-                            reb.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Info);
-                        }
-
-                        // After Register, the Rebex creator serves the web requests the app
-                        // creates, instead of the Windows TLS stack.
-                        reb.Register();
-
-                        Configuration.UseRebex = true;
+                        RegisterRebex();
                         break;
 
                     case WindowsVersion.OsVersion.Windows7:
@@ -105,22 +89,7 @@ namespace UctoDSWin {
                         {
                             try
                             {
-                                var rebCreator = new Rebex.Net.HttpRequestCreator();
-                                // enable only TLS 1.2
-                                rebCreator.Settings.SslAllowedVersions = Rebex.Net.TlsVersion.TLS12;
-
-                                if (Configuration.UseRebexVerboseLog)
-                                {
-                                    rebCreator.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Debug);
-                                }
-                                else
-                                {
-                                    rebCreator.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Info);
-                                }
-
-                                rebCreator.Register();
-
-                                Configuration.UseRebex = true;
+                                RegisterRebex();
                             }
                             catch (Exception ex)
                             {
@@ -180,6 +149,33 @@ namespace UctoDSWin {
             {
                 log.EndLog();
             }
+        }
+
+        /// <summary>
+        /// Main holds no Rebex type itself, so that a missing Rebex library reaches the box of
+        /// RebexChecker instead of failing Main before it starts.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void RegisterRebex()
+        {
+            var reb = new Rebex.Net.HttpRequestCreator();
+            // enable only TLS 1.2
+            reb.Settings.SslAllowedVersions = Rebex.Net.TlsVersion.TLS12;
+
+            if (Configuration.UseRebexVerboseLog)
+            {
+                reb.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Debug);
+            }
+            else
+            {
+                reb.LogWriter = new Rebex.FileLogWriter(Configuration.RebexLogFile, Rebex.LogLevel.Info);
+            }
+
+            // After Register, the Rebex creator serves the web requests the app
+            // creates, instead of the Windows TLS stack.
+            reb.Register();
+
+            Configuration.UseRebex = true;
         }
     }
 }
