@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using System.Xml.Linq;
@@ -47,7 +48,7 @@ namespace UctoDS.Tests
             app.CreateRunner().SaveConfirmation(app.PathOf("dodejka.csv"), ExportFormats.csv);
 
             string line = Encoding.GetEncoding(codePage).GetString(File.ReadAllBytes(app.PathOf("dodejka.csv")));
-            Assert.EndsWith(";abc1234;xyz9876;7;Přiznání;;Podání DPH;Účetní kancelář;\r\n", line.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+            Assert.EndsWith(";abc1234;xyz9876;7;Přiznání;;Podání DPH;Účetní kancelář;" + Environment.NewLine, line);
         }
     }
 }

@@ -50,9 +50,14 @@ namespace UctoDS.Tests
             return Path.Combine(Folder, file);
         }
 
-        public Runner CreateRunner(string windows = "10.0")
+        public Runner CreateRunner()
         {
-            AppDomain domain = WindowsHost.Host.CreateDomain(PathOf("UctoDS.xml"), new Version(windows));
+            return CreateRunner(PathOf("UctoDS.xml"), "10.0");
+        }
+
+        private static Runner CreateRunner(string configFile, string windows)
+        {
+            AppDomain domain = WindowsHost.Host.CreateDomain(configFile, new Version(windows));
             return (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
         }
 
@@ -90,11 +95,7 @@ namespace UctoDS.Tests
         /// </summary>
         public static void Main(string[] args)
         {
-            AppDomain domain = WindowsHost.Host.CreateDomain(args[0], new Version(args[1]));
-            Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-            runner.WatchWindows();
-            domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UctoDS.exe"));
-            foreach (string window in runner.Seen()) Console.Write(window + WindowEnd);
+            foreach (string window in CreateRunner(args[0], args[1]).Start()) Console.Write(window + WindowEnd);
         }
     }
 
@@ -127,10 +128,11 @@ namespace UctoDS.Tests
         }
 
         /// <summary>
-        /// Acts as the user at the screen: notes the title and text of each window that opens and
-        /// closes it, the main window by Konec once its last status line shows.
+        /// Runs UctoDS.exe, acting as the user at the screen: notes the title and text of each
+        /// window that opens and closes it, the main window by Konec once its last status line
+        /// shows. Returns what the windows showed.
         /// </summary>
-        public void WatchWindows()
+        public string[] Start()
         {
             new Thread(() =>
             {
@@ -146,6 +148,9 @@ namespace UctoDS.Tests
                     }
                 }
             }) { IsBackground = true }.Start();
+
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UctoDS.exe"));
+            lock (_seen) return _seen.ToArray();
         }
 
         private void Answer(Form form)
@@ -157,11 +162,6 @@ namespace UctoDS.Tests
             lock (_seen) _seen.Add(status == null ? form.Text : form.Text + "\n" + status.Text);
             if (status == null) form.Close();
             else form.Controls.OfType<Button>().Single(b => b.Text == "Konec").PerformClick();
-        }
-
-        public string[] Seen()
-        {
-            lock (_seen) return _seen.ToArray();
         }
     }
 
