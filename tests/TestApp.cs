@@ -201,11 +201,6 @@ namespace UctoDS.Tests
             throw new TimeoutException("No mobile-key login to confirm.");
         }
 
-        public string[] StoredFiles(string name)
-        {
-            return Directory.GetFiles(Store, name, SearchOption.AllDirectories);
-        }
-
         public void Dispose()
         {
             Server.Stop();
