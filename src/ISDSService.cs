@@ -90,7 +90,10 @@ namespace UctoDSWin {
                     // This uses the inherited CookieContainer property, not the local one, so it
                     // must be assigned before this call.
                     CookieContainer.SetCookies(new Uri(url), finalResponse.Headers.GetValues("Set-Cookie").FirstOrDefault());
+                    finalResponse.Close();
                 }
+
+                response.Close();
 
                 if (result == 3)
                 {
@@ -141,6 +144,7 @@ namespace UctoDSWin {
             request.Method = "GET";
             request.Timeout = 100;
             var response = request.GetResponse();
+            response.Close();
         }
     }
 }

@@ -6,7 +6,6 @@
 using System;
 using System.Configuration;
 using System.IO;
-using System.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -54,10 +53,6 @@ namespace WindowsHost
             object clientConfigSystem = configSystem.GetValue(null);
             RuntimeHelpers.RunClassConstructor(Type.GetType("System.Web.HttpRuntime, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").TypeHandle);
             configSystem.SetValue(null, clientConfigSystem);
-
-            // .NET Framework frees the connection of a response with no body at once; Mono only
-            // when the response is closed, so the two connections a host gets by default run out.
-            ServicePointManager.DefaultConnectionLimit = 100;
         }
     }
 }
