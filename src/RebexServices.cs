@@ -38,12 +38,18 @@ namespace UctoDSWin
                 _creator.Register();
                 WebRequest request = (WebRequest)_creator.Create(url);
                 request.Credentials = new NetworkCredential(username, password);
-                request.GetResponse();
+                request.GetResponse().Close();
             } catch (WebException ex) {
                 // Wrong credentials are detected only by the text "401" in the exception message.
                 if (ex.Message.Contains("401")) {
                     throw new Exception(String.Format("{0} ({1})", ex.Message, "Chybné jméno nebo heslo, případně platnost hesla vypršela."));
                 }
+                // Another HTTP status is left to the SOAP calls that follow, its response closed;
+                // a failure with no answer at all (server unreachable, timeout) is passed on.
+                if (ex.Response == null) {
+                    throw;
+                }
+                ex.Response.Close();
             } catch (Exception) {
                 throw;
             }
@@ -54,12 +60,18 @@ namespace UctoDSWin
             try {                
                 WebRequest request = (WebRequest)_creator.Create(url);
                 request.Credentials = new NetworkCredential(username, password);                
-                request.GetResponse();
+                request.GetResponse().Close();
             } catch (WebException ex) {
                 // Wrong credentials are detected only by the text "401" in the exception message.
                 if (ex.Message.Contains("401")) {
                     throw new Exception(String.Format("{0} ({1})", ex.Message, "Chybné jméno nebo heslo, případně platnost hesla vypršela."));
                 }
+                // Another HTTP status is left to the SOAP calls that follow, its response closed;
+                // a failure with no answer at all (server unreachable, timeout) is passed on.
+                if (ex.Response == null) {
+                    throw;
+                }
+                ex.Response.Close();
             } catch (Exception) {
                 throw;
             }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 using Xunit;
 
 namespace UctoDS.Tests
@@ -37,6 +38,14 @@ namespace UctoDS.Tests
 
             Assert.Contains("(401) Unauthorized. (Chybné jméno nebo heslo", window);
             Assert.False(File.Exists(app.PathOf("dodejka.csv")));
+        }
+
+        [Fact]
+        public void CredentialCheck_ServerUnreachable_Throws()
+        {
+            Runner runner = new TestApp(_isds.Port).CreateRunner();
+
+            Assert.Throws<WebException>(() => runner.CheckCredentials("http://127.0.0.1:1/apps/DS/dx"));
         }
     }
 }
