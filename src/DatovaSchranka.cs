@@ -93,8 +93,11 @@ namespace UctoDSWin
         // metoda pro vyvolání události
         protected void PriZmeneStavu(EventArgs e)
         {
-            // Throws NullReferenceException when no handler is subscribed.
-            ZmenaStavu(this, e);
+            // bez přihlášeného odběratele se událost nevyvolá
+            if (ZmenaStavu != null)
+            {
+                ZmenaStavu(this, e);
+            }
         }
 
         // metoda spouštějící událost

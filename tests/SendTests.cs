@@ -40,6 +40,16 @@ namespace UctoDS.Tests
             Assert.Equal(File.ReadAllBytes(app.PathOf("dokument.txt")), File.ReadAllBytes(Path.Combine(_isds.Store, fields[3], "dokument.txt")));
         }
 
+        [Fact]
+        public void RunDS_WithNoHandler_StillSends()
+        {
+            TestApp app = new TestApp(_isds.Port);
+
+            app.CreateRunner().RunDSWithNoHandler();
+
+            Assert.True(File.Exists(app.PathOf("dodejka.csv")));
+        }
+
         [Theory]
         [InlineData("SenderDSPassword", "spatne", "Během připojování došlo k vyjímce: ", true)]
         [InlineData("RecipientDSID", "neni000", "Schránka adresáta neni000 neexistuje.", true)]

@@ -116,6 +116,11 @@ namespace UctoDS.Tests
             return lines.ToArray();
         }
 
+        public void RunDSWithNoHandler()
+        {
+            new DatovaSchranka().RunDS();
+        }
+
         public void CheckCredentials(string url)
         {
             RebexServices.SetUseRebex(url, "ucetni01", "Heslo.2026");
