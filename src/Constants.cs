@@ -19,9 +19,8 @@ namespace UctoDSWin
         /// </summary>
         public static void SetDestURI()
         {
-            // Must run before the URI fields below are read from elsewhere; the computed login and
-            // logout URLs are built once when the class is initialised and do not see the value
-            // set here.
+            // Must run before the URI fields below are read from elsewhere; the login and logout
+            // URLs are built from the value set here each time they are read.
             if(TestEnvironment) { DestURI = @"https://www.czebox.cz"; }
             else { DestURI = @"https://www.mojedatovaschranka.cz"; }
 
@@ -43,7 +42,7 @@ namespace UctoDSWin
         /// <summary>
         /// URL adresa pro prihlaseni do ISDS
         /// </summary>
-        public static string LoginUriBase = DestURI + @"/as/processLogin?type=mep-ws&applicationName=" + AppName + @"&uri=";
+        public static string LoginUriBase { get { return DestURI + LoginUriSuff; } }
 
         /// <summary>
         /// URL adresa sufixu pro prihlaseni do ISDS
@@ -53,7 +52,7 @@ namespace UctoDSWin
         /// <summary>
         /// URL adresa pro odhlaseni z ISDS
         /// </summary>
-        public static string LogoutUriBase = DestURI + @"/as/processLogout?uri=";
+        public static string LogoutUriBase { get { return DestURI + LogoutUriSuff; } }
 
         /// <summary>
         /// URL adresa sufixu pro odhlaseni z ISDS

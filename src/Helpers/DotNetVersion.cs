@@ -28,7 +28,7 @@ namespace UctoDSWin.Helpers
                 {
                     // This exception is thrown whenever the key or its Release value is missing,
                     // and it is caught and rethrown below.
-                    throw new ArgumentNullException("Nebylo možné detekovat verzi prostředí .NET Framework.\n\rNainstalujte si, prosím, verzi 4.8 nebo kontaktujte technickou podporu.");
+                    throw new ArgumentNullException(null, "Nebylo možné detekovat verzi prostředí .NET Framework.\n\rNainstalujte si, prosím, verzi 4.8 nebo kontaktujte technickou podporu.");
                 }
             }
             catch (Exception ex)

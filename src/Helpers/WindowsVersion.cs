@@ -22,12 +22,12 @@ namespace UctoDSWin.Helpers
         }
 
         /// <summary>
-        /// Judges the argument alone: any major of 5 or less fails, and so does minor 0 on any
-        /// major, so 6.1 passes while 10.0 fails.
+        /// Judges the argument alone: any major of 5 or less fails, and so does 6.0, so 6.1 and
+        /// every later version (10.0 too) pass.
         /// </summary>
         public bool IsCurrentOScompatible(WindowsVersion version)
         {
-            if (version.MajorVersion <= 5 || version.MinorVersion < 1)
+            if (version.MajorVersion <= 5 || (version.MajorVersion == 6 && version.MinorVersion < 1))
             {
                 return false;
             }
