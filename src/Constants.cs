@@ -62,7 +62,7 @@ namespace UctoDSWin
         /// <summary>
         /// URL adresa sluzby pro dotazy s datami o uzivateli, zarizeni a autentizacnim certifikatu
         /// </summary>
-        public static string InfoServisUriSuffix = @"/apps/DS/dx";
+        public static string InfoServiceUriSuffix = @"/apps/DS/dx";
 
         /// <summary>
         /// URL adresa sluzby pro provádění akcí s datovou schránkou

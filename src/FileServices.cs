@@ -31,7 +31,7 @@ namespace UctoDSWin
         /// </summary>
         /// <param name="fileName">Nazev souboru</param>
         /// <returns>Nazev kodovani</returns>
-        public string GetEndodingType(string fileName)
+        public string GetEncodingType(string fileName)
         {
             try
             {

@@ -42,7 +42,7 @@ namespace UctoDSWin
 
             // obe sluzby sdileji cookie z prihlaseni mobilnim klicem
             CookieContainer cookies = new CookieContainer();
-            m_infoService = new ISDSService() { Url = Constants.DestURI + Constants.InfoServisUriSuffix, CookieContainer = cookies };
+            m_infoService = new ISDSService() { Url = Constants.DestURI + Constants.InfoServiceUriSuffix, CookieContainer = cookies };
             m_operationService = new ISDSService() { Url = Constants.DestURI + Constants.OperationServiceUriSuffix, CookieContainer = cookies };
 
             if (m_settings.AuthByMobileKey == "A")

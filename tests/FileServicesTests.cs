@@ -14,12 +14,12 @@ namespace UctoDS.Tests
         [InlineData("<?xml version=\"1.0\" encoding=\"UTF-8\"?><a/>", "utf-8")]
         [InlineData("<?xml version=\"1.0\" encoding=\"windows-1250\"?><a/>", "windows-1250")]
         [InlineData("<a/>", null)]
-        public void GetEndodingType_NamesTheEncodingTheFileDeclares(string content, string encoding)
+        public void GetEncodingType_NamesTheEncodingTheFileDeclares(string content, string encoding)
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, content);
 
-            Assert.Equal(encoding, new FileServices().GetEndodingType(file));
+            Assert.Equal(encoding, new FileServices().GetEncodingType(file));
         }
 
         [Fact]

@@ -71,9 +71,9 @@ namespace UctoDSWin.Helpers
                 // check.
                 _assembly = Assembly.LoadFrom(Application.StartupPath + "\\" + library.LibName);
                 Version version = _assembly.GetName().Version;
-                library.CurrenVersion = version.ToString();
+                library.CurrentVersion = version.ToString();
 
-                if (library.CurrenVersion != library.RequiredVersion)
+                if (library.CurrentVersion != library.RequiredVersion)
                 {
                     _missingLibrariesList.Add(library);
                 }

@@ -3,7 +3,7 @@ namespace UctoDSWin {
     /// Holds a library name with its current and required versions, all as strings.
     /// </summary>
     public class RequiredLibrary {
-        public string CurrenVersion {
+        public string CurrentVersion {
             get;
             set;
         }
