@@ -72,7 +72,7 @@ namespace UctoDSWin
             }
 
 
-            StreamWriter StreamWriter = null;
+            StreamWriter streamWriter = null;
             try
             {
                 // overeni existence adresare
@@ -84,7 +84,7 @@ namespace UctoDSWin
                 // Opens in append mode, so each confirmation adds one line to an existing log and
                 // a missing file is created; a file started in one code page and continued in
                 // another will mix encodings.
-                StreamWriter = new StreamWriter(filename, true, GetExportEncoding(m_settings.OutputEncoding));
+                streamWriter = new StreamWriter(filename, true, GetExportEncoding(m_settings.OutputEncoding));
 
                 // poznamka z nastaveni se prenese do dodejky
                 confirmation.Note = m_settings.Note;
@@ -94,14 +94,14 @@ namespace UctoDSWin
                 // uses the current culture's separators only for ':' and '.', as written in the
                 // pattern.
                 string csvline = string.Format("{0:dd.MM.yyyy HH:mm:ss};{1};{2};{3};{4};{5};{6};{7};{8}", confirmation.SentDate, confirmation.IdSenderDS, confirmation.IdReceiverDS, confirmation.IdMessage, confirmation.Subject, confirmation.FileName, confirmation.Note, confirmation.SenderName, confirmation.RecipientName);
-                StreamWriter.WriteLine(csvline);
+                streamWriter.WriteLine(csvline);
 
                 // uzavreni souboru
-                StreamWriter.Close();
+                streamWriter.Close();
             }
             catch (Exception e)
             {
-                if (StreamWriter != null) StreamWriter.Close();
+                if (streamWriter != null) streamWriter.Close();
                 throw new Exception("SaveToCsv - \n" + e.Message);
             }
         }
@@ -118,12 +118,12 @@ namespace UctoDSWin
                 throw new Exception("Není definován výstupní soubor, výsledek podání se do účta neuloží.");
             }
 
-            XmlSerializer xsd;
+            XmlSerializer serializer;
             XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
             // An empty prefix and namespace stop the serializer from adding the xsi and xsd
             // namespace declarations to the root element.
             namespaces.Add("", "");
-            xsd = new XmlSerializer(typeof(Confirmation));
+            serializer = new XmlSerializer(typeof(Confirmation));
             Confirmation obj = confirmation;
             string xml = "";
 
@@ -161,7 +161,7 @@ namespace UctoDSWin
                 // disposing the XmlWriter leaves textWriter open.
                 using (var xmlWriter = XmlWriter.Create(textWriter, settings))
                 {
-                    xsd.Serialize(xmlWriter, obj, namespaces);
+                    serializer.Serialize(xmlWriter, obj, namespaces);
                     xml = textWriter.ToString();
                 }
 

@@ -4,8 +4,8 @@ namespace UctoDSWin
 {
     public class DatovaSchranka
     {
-        private string LoginName1 = "";
-        private string Password1 = "";
+        private string LoginName = "";
+        private string Password = "";
         private ISDSBox DataBox;
 
         private Settings setup;
@@ -38,8 +38,8 @@ namespace UctoDSWin
             setup = new Settings();
 
             LoginType LT = LoginType.Password;
-            LoginName1 = setup.SenderDSLogin;
-            Password1 = setup.SenderDSPassword;
+            LoginName = setup.SenderDSLogin;
+            Password = setup.SenderDSPassword;
 
             try
             {
@@ -58,7 +58,7 @@ namespace UctoDSWin
                     return;
                 }
 
-                DataBox = new ISDSBox(LT, PT, LoginName1, Password1);
+                DataBox = new ISDSBox(LT, PT, LoginName, Password);
                 DataBox.Connect();
                 MessageStatus = "Připojování proběhlo v pořádku ...\n";
 

@@ -136,12 +136,12 @@ namespace UctoDSWin {
                 Application.Run(new frmMain());
                 return;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(string.Format("Chyba:\r\n{0}\r\n\r\nStiknutím tlačítka OK aplikaci ukončete.", ex2.Message), Configuration.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Format("Chyba:\r\n{0}\r\n\r\nStiknutím tlačítka OK aplikaci ukončete.", ex.Message), Configuration.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Startup errors are shown, then logged with the throwing method as the source.
-                string source = string.Format("{0} ({1})", ex2.TargetSite.DeclaringType.FullName, ex2.TargetSite);
-                log.WriteToLog(ex2, source);
+                string source = string.Format("{0} ({1})", ex.TargetSite.DeclaringType.FullName, ex.TargetSite);
+                log.WriteToLog(ex, source);
                 Application.Exit();
                 return;
             }

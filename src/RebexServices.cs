@@ -30,13 +30,13 @@ namespace UctoDSWin
         /// </summary>
         public static void SetUseRebex(string url, string username, string password)
         {
-            HttpRequestCreator _creator = new HttpRequestCreator();
-            _creator.Settings.SslAllowedVersions = TlsVersion.TLS12;
-            _creator.LogWriter = new FileLogWriter(Application.StartupPath + "\\uctods.txt", LogLevel.Debug);
+            HttpRequestCreator creator = new HttpRequestCreator();
+            creator.Settings.SslAllowedVersions = TlsVersion.TLS12;
+            creator.LogWriter = new FileLogWriter(Application.StartupPath + "\\uctods.txt", LogLevel.Debug);
             
             try {
-                _creator.Register();
-                WebRequest request = (WebRequest)_creator.Create(url);
+                creator.Register();
+                WebRequest request = (WebRequest)creator.Create(url);
                 request.Credentials = new NetworkCredential(username, password);
                 request.GetResponse().Close();
             } catch (WebException ex) {

@@ -43,19 +43,19 @@ namespace UctoDSWin.Helpers
         {
             // Without a manifest that declares newer OS support, Windows reports older version
             // numbers (for example 6.2), so later systems match an older table row.
-            OperatingSystem query = Environment.OSVersion;
+            OperatingSystem os = Environment.OSVersion;
             WindowsVersion wv = new WindowsVersion();
             wv.SetVersionList();
-            wv.MajorVersion = query.Version.Major;
-            wv.MinorVersion = query.Version.Minor;
+            wv.MajorVersion = os.Version.Major;
+            wv.MinorVersion = os.Version.Minor;
 
             // Find returns null when no row matches, so an unknown major/minor pair throws
             // NullReferenceException here.
-            wv.Name = wv._versionList.Find(x => x.MajorVersion == query.Version.Major && x.MinorVersion == query.Version.Minor).Name;
+            wv.Name = wv._versionList.Find(x => x.MajorVersion == os.Version.Major && x.MinorVersion == os.Version.Minor).Name;
 
             // For shared pairs (6.0, 6.1) Find takes the first row, so a server release is named
             // as its desktop twin.
-            wv.OsVersionType = wv._versionList.Find(x => x.MajorVersion == query.Version.Major && x.MinorVersion == query.Version.Minor).OsVersionType;
+            wv.OsVersionType = wv._versionList.Find(x => x.MajorVersion == os.Version.Major && x.MinorVersion == os.Version.Minor).OsVersionType;
 
             return wv;
         }
