@@ -124,7 +124,6 @@ namespace UctoDSWin
             // namespace declarations to the root element.
             namespaces.Add("", "");
             serializer = new XmlSerializer(typeof(Confirmation));
-            Confirmation obj = confirmation;
             string xml = "";
 
             XmlWriterSettings settings = new XmlWriterSettings();
@@ -161,7 +160,7 @@ namespace UctoDSWin
                 // disposing the XmlWriter leaves textWriter open.
                 using (var xmlWriter = XmlWriter.Create(textWriter, settings))
                 {
-                    serializer.Serialize(xmlWriter, obj, namespaces);
+                    serializer.Serialize(xmlWriter, confirmation, namespaces);
                     xml = textWriter.ToString();
                 }
 

@@ -53,8 +53,6 @@ namespace UctoDSWin {
                     var pollRequest = (HttpWebRequest)HttpWebRequest.Create(pollUrl);
                     pollRequest.Headers.Add(HttpRequestHeader.Cookie, response.Headers.GetValues("Set-Cookie").FirstOrDefault());
                     var pollResponse = (HttpWebResponse)pollRequest.GetResponse();
-                    var respLength = pollResponse.ContentLength;
-                    var respContentType = pollResponse.ContentType;
 
                     System.IO.StreamReader sr = new System.IO.StreamReader(pollResponse.GetResponseStream(), System.Text.Encoding.GetEncoding("ISO-8859-1"));
                     result = Int32.Parse(sr.ReadToEnd());
@@ -139,7 +137,6 @@ namespace UctoDSWin {
 
         public void Logout(string url)
         {         
-            var uri = this.Url.Split('/');           
             var request = GetWebRequest(new Uri(url));
             request.Method = "GET";
             request.Timeout = 100;

@@ -36,7 +36,7 @@ namespace UctoDSWin
             
             try {
                 creator.Register();
-                WebRequest request = (WebRequest)creator.Create(url);
+                WebRequest request = creator.Create(url);
                 request.Credentials = new NetworkCredential(username, password);
                 request.GetResponse().Close();
             } catch (WebException ex) {
@@ -58,7 +58,7 @@ namespace UctoDSWin
         public void UseRebex(string url, string username, string password)
         { 
             try {                
-                WebRequest request = (WebRequest)_creator.Create(url);
+                WebRequest request = _creator.Create(url);
                 request.Credentials = new NetworkCredential(username, password);                
                 request.GetResponse().Close();
             } catch (WebException ex) {
