@@ -48,7 +48,7 @@ namespace UctoDSWin
             if (m_settings.AuthByMobileKey == "A")
             {
                 string authStr = Convert.ToBase64String(Encoding.UTF8.GetBytes(m_login + ":" + m_password));
-                m_infoService.ObtainAuthCookie(authStr, Constants.DestURI + Constants.LoginUriSuff + m_infoService.Url, m_portalType);
+                m_infoService.ObtainAuthCookie(authStr, Constants.LoginUriBase + m_infoService.Url, m_portalType);
             }
             else
             {
@@ -105,7 +105,7 @@ namespace UctoDSWin
 
             if (m_settings.AuthByMobileKey == "A")
             {
-                m_infoService.Logout(Constants.DestURI + Constants.LogoutUriSuff + m_infoService.Url);
+                m_infoService.Logout(Constants.LogoutUriBase + m_infoService.Url);
             }
         }
     }
